@@ -30,3 +30,38 @@ enum HotkeyModifiers
     MOD_WIN = 0x8
 }
 #endregion//热键注册
+
+namespace Fetion_SDK_Demo
+{
+    #region 程序入口
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点：执行一条命令并输出结果
+        /// </summary>
+        /// <param name="args">get|set|html|download 及其参数</param>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            switch (args.Length > 0 ? args[0] : "")
+            {
+                case "get":
+                    Console.WriteLine(new XmlHelper().GetElementValue(args[1], args[2], args[3]));
+                    break;
+                case "set":
+                    Console.WriteLine(new XmlHelper().UpdateElement(args[1], args[2], args[3].Split(','), args[4].Split(',')));
+                    break;
+                case "html":
+                    Console.WriteLine(GetWebHtml.GetHtml(args[1], args.Length > 2 && args[2] == "utf-8"));
+                    break;
+                case "download":
+                    GetWebHtml.DownloadFile(args[1], args[2]);
+                    break;
+                default:
+                    Console.WriteLine("用法: Fetion_SDK_Demo get <xml文件> <节点> <属性> | set <xml文件> <节点> <属性,属性…> <值,值…> | html <网址> [utf-8] | download <网址> <保存路径>");
+                    break;
+            }
+        }
+    }
+    #endregion//程序入口
+}
