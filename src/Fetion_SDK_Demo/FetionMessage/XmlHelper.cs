@@ -82,7 +82,7 @@ public class XmlHelper
             XmlNode node = xmlDoc.SelectSingleNode("//" + nodeName);
             if (node != null)
             {
-                return node.Attributes[attributesName].Value.ToString();
+                return node.Attributes[attributesName].Value;
             }
             else
             {

@@ -16,8 +16,8 @@ namespace Fetion_SDK_Demo
             {
                 string GetHtmlCode = "gb2312";//GB2312文件编码
                 if (isUTF_8) GetHtmlCode = "utf-8";//UTF-8文件编码
-                System.Net.WebClient MyWebClient = new WebClient();
-                System.IO.Stream MyStream = MyWebClient.OpenRead(url);
+                WebClient MyWebClient = new WebClient();
+                Stream MyStream = MyWebClient.OpenRead(url);
                 StreamReader sr = new StreamReader(MyStream, Encoding.GetEncoding(GetHtmlCode));
                 return sr.ReadToEnd();
             }
@@ -41,10 +41,10 @@ namespace Fetion_SDK_Demo
             httpWebRequest.ContentType = "text/plain";
             HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
             Stream stream = httpWebResponse.GetResponseStream();
-            FileStream fileStream = System.IO.File.Create(sFileSavePath);
+            FileStream fileStream = File.Create(sFileSavePath);
             byte[] bytes = new byte[iBufferSize];
             int size = 0;
-            while ((size = stream.Read(bytes, 0, (int)iBufferSize)) > 0)
+            while ((size = stream.Read(bytes, 0, iBufferSize)) > 0)
                 fileStream.Write(bytes, 0, size);
             fileStream.Close();
             stream.Close();
