@@ -14,11 +14,11 @@ namespace Fetion_SDK_Demo
         {
             try
             {
-                string GetHtmlCode = "gb2312";//GB2312文件编码
-                if (isUTF_8) GetHtmlCode = "utf-8";//UTF-8文件编码
+                string encodingName = "gb2312";//GB2312文件编码
+                if (isUTF_8) encodingName = "utf-8";//UTF-8文件编码
                 WebClient MyWebClient = new WebClient();
                 Stream MyStream = MyWebClient.OpenRead(url);
-                StreamReader sr = new StreamReader(MyStream, Encoding.GetEncoding(GetHtmlCode));
+                StreamReader sr = new StreamReader(MyStream, Encoding.GetEncoding(encodingName));
                 return sr.ReadToEnd();
             }
             catch (Exception ex)
